@@ -23,6 +23,7 @@ public class PlayerScript5 : MonoBehaviour
         myMaterial.mainTexture = tex1;
         engineOn = false;
         GamePlay.Instance.engineOnButton.SetActive(true);
+        StartCoroutine(loadDirtyTexture());
     }
 
     // Update is called once per frame

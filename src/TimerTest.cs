@@ -43,7 +43,7 @@ public class TimerTest : MonoBehaviour
 
         if (levelTime.text == "00")
         {
-            // Update keeps seeing "00" after the first hit, so isTimer makes the fail branch run
+            // Update keeps seeing "00" after the first hit, so isTimer makes the time-out run
             // only once. Level 0 never fails and keeps counting below zero.
             if (isTimer)
             {
@@ -53,9 +53,11 @@ public class TimerTest : MonoBehaviour
                     {
                         PlayerScript4.Instance.complete();
                     }
-
+                    else
+                    {
+                        StartCoroutine(loadFail());
+                    }
                     isTimer = false;
-                    StartCoroutine(loadFail());
                 }
                 
             }

@@ -101,7 +101,7 @@ public class WriteText : MonoBehaviour
         myTimer.enabled = true;
     }
     /// <summary>
-    /// Levels 1 to 9 use index levelNo - 1 and level 0 uses index 9, so strings needs ten entries.
+    /// Levels 1 to 10 use index levelNo - 1 and level 0 shares index 9, so strings needs ten entries.
     /// Any other level keeps the static stringIndex from before.
     /// </summary>
     void selectStringMethod()
@@ -137,7 +137,7 @@ public class WriteText : MonoBehaviour
             } else if (MainMenu.levelNo == 9)
             {
                 stringIndex = 8;
-            } else if (MainMenu.levelNo == 0)
+            } else if (MainMenu.levelNo == 0 || MainMenu.levelNo == 10)
             {
                 stringIndex = 9;
             }

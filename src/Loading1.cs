@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Loading1 : MonoBehaviour
+{
+	public static bool isAds;
+}
