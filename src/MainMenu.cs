@@ -54,7 +54,7 @@ public class MainMenu : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (Input.GetKey(KeyCode.Escape) && transform.GetChild(1).gameObject.activeInHierarchy)
+		if (Input.GetKeyDown(KeyCode.Escape) && transform.GetChild(1).gameObject.activeInHierarchy)
 		{
 			transform.GetComponent<AudioSource>().Play();
 			transform.GetChild(3).gameObject.SetActive(true);

@@ -21,6 +21,7 @@ public class WriteText : MonoBehaviour
     public static int stringIndex;
     private int characterIndex;
     private int myLength;
+    private Coroutine typing;
     public static bool isText = false;
 
 
@@ -37,7 +38,7 @@ public class WriteText : MonoBehaviour
 
         isText = false;
         textArea.text = null;
-        StartCoroutine(DisplayTimer());
+        typing = StartCoroutine(DisplayTimer());
         typeWriterSoud.SetActive(true);
         isLevel = true;
     }
@@ -82,7 +83,8 @@ public class WriteText : MonoBehaviour
             isText = false;
             textArea.text = null;
             characterIndex = 0;
-            StartCoroutine(DisplayTimer());
+            StopCoroutine(typing);
+            typing = StartCoroutine(DisplayTimer());
         }
     }
 

@@ -27,6 +27,12 @@ public class PlaySceneTests : GameTest
 		Assert.Contains("+ Level 7", Do("click ClosePanel"));
 		Assert.True(Script<TimerTest>().enabled);
 		Assert.True(GamePlay.Instance.powerSlider.activeSelf);
+
+		Open();
+		Do("click MenuSelection level3", "wait 4.5");
+		WriteText.isText = true;
+		Assert.Contains("+ Level 3", Do("wait 5"));
+		Assert.Equal("Level 3 instructions", Script<WriteText>().textArea.text);
 	}
 
 	[Fact]

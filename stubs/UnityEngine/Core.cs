@@ -108,7 +108,8 @@ namespace UnityEngine
 	{
 		internal bool awoken, started, live;
 
-		public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine, false);
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine, false);
+		public void StopCoroutine(Coroutine routine) => routine.dead = true;
 		public void StartCoroutine(string methodName) => Engine.Send(this, methodName);
 		public void Invoke(string methodName, float time) => Engine.StartRoutine(this, Delay(methodName, time), true);
 		public void CancelInvoke() => Engine.StopRoutines(this, true);

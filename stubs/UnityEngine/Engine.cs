@@ -11,19 +11,20 @@ using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
+	/// <summary>A running coroutine, as StartCoroutine hands it back.</summary>
+	public class Coroutine
+	{
+		internal MonoBehaviour owner;
+		internal IEnumerator steps;
+		internal bool invoke, dead;
+		internal float wait;
+		internal int frame;
+	}
+
 	public static class Engine
 	{
-		class Routine
-		{
-			public MonoBehaviour owner;
-			public IEnumerator steps;
-			public bool invoke, dead;
-			public float wait;
-			public int frame;
-		}
-
 		internal static List<GameObject> objects = new List<GameObject>();
-		static readonly List<Routine> routines = new List<Routine>();
+		static readonly List<Coroutine> routines = new List<Coroutine>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static (string name, Action build)[] scenes;
 		static bool building;
@@ -113,11 +114,12 @@ namespace UnityEngine
 				StartRoutine(script, routine, false);
 		}
 
-		internal static void StartRoutine(MonoBehaviour owner, IEnumerator steps, bool invoke)
+		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator steps, bool invoke)
 		{
-			var routine = new Routine { owner = owner, steps = steps, invoke = invoke };
+			var routine = new Coroutine { owner = owner, steps = steps, invoke = invoke };
 			routines.Add(routine);
 			Step(routine);
+			return routine;
 		}
 
 		internal static void StopRoutines(Component owner, bool invokesOnly)
@@ -159,7 +161,7 @@ namespace UnityEngine
 					Send(script, message);
 		}
 
-		static void Step(Routine routine)
+		static void Step(Coroutine routine)
 		{
 			routine.frame = frame;
 			if (routine.steps.MoveNext())

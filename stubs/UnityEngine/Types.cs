@@ -91,7 +91,7 @@ namespace UnityEngine
 	{
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), released = new HashSet<KeyCode>();
 
-		public static bool GetKey(KeyCode key) => held.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => held.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => released.Contains(key);
 
 		internal static void EndFrame()
