@@ -47,7 +47,7 @@ public class Loading : MonoBehaviour
 		{
 			progress = Mathf.Clamp01(ao.progress / 0.9f);
 
-			precentage_lbl.text = string.Empty + Mathf.RoundToInt((progress * 100)) + " %";
+			precentage_lbl.text = Mathf.RoundToInt(progress * 100) + " %";
 
 			loadingImg.fillAmount = progress;
 

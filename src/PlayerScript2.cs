@@ -69,7 +69,6 @@ public class PlayerScript2 : MonoBehaviour
                 yield return new WaitForSeconds(3);
                 dontEnoughCoinsPanel.SetActive(false);
                 failReason.text = "You didn't collect coins.";
-                int totalCoins = PlayerPrefs.GetInt("dollars");
                 PlayerPrefs.SetInt("dollars", CoinsCollecter.Instance.counter);
                 levelFailPanel.SetActive(true);
                 StartCoroutine("LoadAd");
@@ -115,10 +114,8 @@ public class PlayerScript2 : MonoBehaviour
         yield return new WaitForSeconds(3);
         transform.GetComponent<RCC_CarControllerV3>().canControl = true;
         jeck.SetInteger("jeck",2);
-        int count = PlayerPrefs.GetInt("dollars");
         PlayerPrefs.SetInt("dollars", CoinsCollecter.Instance.counter);
         yield return new WaitForSeconds(5);
-        int count2 = PlayerPrefs.GetInt("dollars");
         PlayerPrefs.SetInt("dollars", CoinsCollecter.Instance.counter);
         LevelCompletePanel.SetActive(true);
         StartCoroutine("LoadAd");

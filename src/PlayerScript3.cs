@@ -66,7 +66,6 @@ public class PlayerScript3 : MonoBehaviour
                 yield return new WaitForSeconds(3);
                 dontEnoughCoinsPanel.SetActive(false);
                 failReason.text = "You didn't collect coins.";
-                int totalCoins = PlayerPrefs.GetInt("dollars");
                 PlayerPrefs.SetInt("dollars", CoinsCollecter.Instance.counter);
                 levelFailPanel.SetActive(true);
                 StartCoroutine("LoadAd");
@@ -78,7 +77,6 @@ public class PlayerScript3 : MonoBehaviour
         if(col.gameObject.CompareTag("front"))
         {
             print("Level is completed");
-            int count = PlayerPrefs.GetInt("dollars");
             PlayerPrefs.SetInt("dollars", CoinsCollecter.Instance.counter);
             LevelCompletePanel.SetActive(true);
             StartCoroutine("LoadAd");

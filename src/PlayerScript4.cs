@@ -48,7 +48,6 @@ public class PlayerScript4 : MonoBehaviour
     }
     public void complete()
     {
-        int count = PlayerPrefs.GetInt("dollars");
         PlayerPrefs.SetInt("dollars", counter);
         LevelCompletePanel.SetActive(true);
         StartCoroutine("LoadAd");

@@ -47,8 +47,7 @@ public class PlayerScript5 : MonoBehaviour
                 EngineButton.SetActive(true);
                 EngineOffPanel.SetActive(true);
                 engineOn = true;
-                int temp = PlayerPrefs.GetInt("dollars");
-                PlayerPrefs.SetInt("dollars",temp-12);
+                PlayerPrefs.SetInt("dollars",PlayerPrefs.GetInt("dollars")-12);
             }
             else if (PlayerPrefs.GetInt("dollars") <= 12)
             {
@@ -57,8 +56,7 @@ public class PlayerScript5 : MonoBehaviour
                 yield return new WaitForSeconds(3);
                 dontEnoughCoinsPanel.SetActive(false);
                 levelFailReason.text = "You didn't collect coins.";
-                int temp = PlayerPrefs.GetInt("dollars");
-                PlayerPrefs.SetInt("dollars",temp);
+                PlayerPrefs.SetInt("dollars",PlayerPrefs.GetInt("dollars"));
                 levelFailPanel.SetActive(true);
                 StartCoroutine("LoadAd");
                 adLoading.SetActive(true);

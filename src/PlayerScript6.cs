@@ -62,8 +62,7 @@ public class PlayerScript6 : MonoBehaviour
                 yield return new WaitForSeconds(2);
                 dollarsPayPanel.SetActive(false);
                 StartCoroutine(loadEngineOil());
-                int temp = PlayerPrefs.GetInt("dollars");
-                PlayerPrefs.SetInt("dollars", temp - 16);
+                PlayerPrefs.SetInt("dollars", PlayerPrefs.GetInt("dollars") - 16);
             }
             else if (PlayerPrefs.GetInt("dollars") <= 16)
             {
@@ -73,8 +72,7 @@ public class PlayerScript6 : MonoBehaviour
                 yield return new WaitForSeconds(3);
                 dontEnoughCoinsPanel.SetActive(false);
                 failReason.text = "You didn't collect coins.";
-                int temp = PlayerPrefs.GetInt("dollars");
-                PlayerPrefs.SetInt("dollars", temp);
+                PlayerPrefs.SetInt("dollars", PlayerPrefs.GetInt("dollars"));
                 StartCoroutine("LoadAd");
                 adLoading.SetActive(true);
                 levelFailPanel.SetActive(true);
@@ -97,8 +95,7 @@ public class PlayerScript6 : MonoBehaviour
                 yield return new WaitForSeconds(2);
                 dollarsPayPanel.SetActive(false);
                 StartCoroutine(loadPatrolFill());
-                int temp = PlayerPrefs.GetInt("dollars");
-                PlayerPrefs.SetInt("dollars", temp - 15);
+                PlayerPrefs.SetInt("dollars", PlayerPrefs.GetInt("dollars") - 15);
             }
             else if (PlayerPrefs.GetInt("dollars") <= 15)
             {
@@ -107,8 +104,7 @@ public class PlayerScript6 : MonoBehaviour
                 yield return new WaitForSeconds(3);
                 dontEnoughCoinsPanel.SetActive(false);
                 failReason.text = "You didn't collect coins.";
-                int temp = PlayerPrefs.GetInt("dollars");
-                PlayerPrefs.SetInt("dollars", temp);
+                PlayerPrefs.SetInt("dollars", PlayerPrefs.GetInt("dollars"));
                 StartCoroutine("LoadAd");            
                 adLoading.SetActive(true);
                 levelFailPanel.SetActive(true);

@@ -56,8 +56,7 @@ public class PlayerScript8 : MonoBehaviour
                 yield return new WaitForSeconds(2);
                 dollarsPayPanel.SetActive(false);
                 StartCoroutine(loadChangeColor());
-                int temp = PlayerPrefs.GetInt("dollars");
-                PlayerPrefs.SetInt("dollars", temp - 15);
+                PlayerPrefs.SetInt("dollars", PlayerPrefs.GetInt("dollars") - 15);
             }
             else if (PlayerPrefs.GetInt("dollars") <= 15)
             {
@@ -67,8 +66,7 @@ public class PlayerScript8 : MonoBehaviour
                 yield return new WaitForSeconds(3);
                 dontEnoughCoinsPanel.SetActive(false);
                 failReason.text = "You didn't collect coins.";
-                int temp = PlayerPrefs.GetInt("dollars");
-                PlayerPrefs.SetInt("dollars", temp);
+                PlayerPrefs.SetInt("dollars", PlayerPrefs.GetInt("dollars"));
                 StartCoroutine("LoadAd");
                 adLoading.SetActive(true);
                 levelFailPanel.SetActive(true);

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 public class TimerTest : MonoBehaviour
 {
     public Text levelTime;
-    private string str;
     public float timer;
     public GameObject LevelFailPanel;
     private bool isTimer;
@@ -28,8 +27,7 @@ public class TimerTest : MonoBehaviour
 
         
 
-        str = levelTime.text;
-        timer = int.Parse(str);
+        timer = int.Parse(levelTime.text);
         isTimer = true;
     }
 
