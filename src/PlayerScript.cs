@@ -77,9 +77,9 @@ public class PlayerScript : MonoBehaviour
 
 	}
 
-	void OnCollisionEnter(Collision col3)
+	void OnCollisionEnter(Collision col)
 	{
-		if (col3.gameObject.CompareTag("hardle"))
+		if (col.gameObject.CompareTag("hardle"))
 		{
 			levelFailPanel.SetActive(true);
 			StartCoroutine("LoadAd");
@@ -156,10 +156,10 @@ public class PlayerScript : MonoBehaviour
 		}
 	}
 
-	IEnumerator OnTriggerEnter(Collider col2)
+	IEnumerator OnTriggerEnter(Collider col)
 	{
 
-		if (col2.gameObject.CompareTag("feul"))
+		if (col.gameObject.CompareTag("feul"))
 		{
 			CarMat.mainTexture = tex2;
 			if (!feulFull)
@@ -181,19 +181,19 @@ public class PlayerScript : MonoBehaviour
 
 
 
-		if (col2.gameObject.CompareTag("dollar"))
+		if (col.gameObject.CompareTag("dollar"))
 		{
-			col2.gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			coinsCounter++;
 			coinPickSound.Play();
 			
 		}
 
 
-		if (col2.gameObject.CompareTag("inwash"))
+		if (col.gameObject.CompareTag("inwash"))
 		{
 			print("Press Engine Off");
-			col2.gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			if (coinsCounter >= 10)
 			{
 				dollarsText.text = "you will have to pay 10 coins.";
@@ -222,25 +222,25 @@ public class PlayerScript : MonoBehaviour
 			pick1.SetActive(true);
 		}
 
-		if (col2.gameObject.CompareTag("pick"))
+		if (col.gameObject.CompareTag("pick"))
 		{
 			transform.position = carPos2.transform.position;
 			transform.rotation = carPos2.transform.rotation;
 			transform.GetComponent<Rigidbody>().isKinematic = true;
-			col2.gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			obj.enabled = true;
 			Destroy(mapItems[2]);
 			mapItems[3].enabled = true;
 			pick2.SetActive(true);
-			col2.transform.parent.gameObject.SetActive(false);
+			col.transform.parent.gameObject.SetActive(false);
 
 
 		}
 
-		if (col2.gameObject.CompareTag("end"))
+		if (col.gameObject.CompareTag("end"))
 		{
 			transform.GetComponent<Rigidbody>().isKinematic = true;
-			col2.gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			Gate1.SetInteger("OpenGate", 2);
 			Gate2.SetInteger("OpenGate", 2);
 			Bachi.SetInteger("bachi", 2);

@@ -94,7 +94,7 @@ public class PlayerScript6 : MonoBehaviour
                 dollarsPayPanel.SetActive(true);
                 yield return new WaitForSeconds(2);
                 dollarsPayPanel.SetActive(false);
-                StartCoroutine(loadPatrolFill());
+                StartCoroutine(loadPetrolFill());
                 PlayerPrefs.SetInt("dollars", PlayerPrefs.GetInt("dollars") - 15);
             }
             else if (PlayerPrefs.GetInt("dollars") <= 15)
@@ -120,7 +120,7 @@ public class PlayerScript6 : MonoBehaviour
         }
 
     }
-    IEnumerator loadPatrolFill()
+    IEnumerator loadPetrolFill()
     {   
         petrolSlider.SetActive(true);
         yield return new WaitForSeconds(5);

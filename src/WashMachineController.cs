@@ -25,9 +25,9 @@ public class WashMachineController : MonoBehaviour
     public Texture tex2;
     public GameObject cam;
     public GameObject MainCam;
-    Vector3 tempL;
-    Vector3 tempR;
-    Vector3 tempU;
+    Vector3 leftHome;
+    Vector3 rightHome;
+    Vector3 upHome;
 
     public static WashMachineController Instance;
 
@@ -35,9 +35,9 @@ public class WashMachineController : MonoBehaviour
     {
         Instance = this;
         // Home positions of the brushes are kept so the wash can put them back afterwards.
-        tempL = left.transform.position;
-        tempR = right.transform.position;
-        tempU = up.transform.position;
+        leftHome = left.transform.position;
+        rightHome = right.transform.position;
+        upHome = up.transform.position;
     }
 
     private void Update()
@@ -85,9 +85,9 @@ public class WashMachineController : MonoBehaviour
 
         Body.enabled = false;
 
-        left.transform.position = tempL;
-        right.transform.position = tempR;
-        up.transform.position = tempU;
+        left.transform.position = leftHome;
+        right.transform.position = rightHome;
+        up.transform.position = upHome;
 
         cam.SetActive(false);
         MainCam.SetActive(true);

@@ -6,7 +6,7 @@ public class man : MonoBehaviour
 {
     // Start is called before the first frame update
     public Transform Car;
-    float temp = 20.25f;
+    float seatHeight = 20.25f;
     void Start()
     {
         GetComponent<Animator>().SetInteger("man",1);
@@ -35,7 +35,7 @@ public class man : MonoBehaviour
             
 
             // The rider is snapped to a fixed height of 20.25 before being parented to the car.
-            this.transform.position = new Vector3(this.transform.position.x, temp, this.transform.position.z);
+            this.transform.position = new Vector3(this.transform.position.x, seatHeight, this.transform.position.z);
             this.transform.SetParent(Car);
             // The car's second child must carry an Animator.
             Car.GetChild(1).GetComponent<Animator>().enabled = true;
